@@ -1,4 +1,3 @@
-using TORVEVIK.UnityToolkit.Audio;
 using System.Collections.Generic;
 using UnityEngine;
 
