@@ -30,24 +30,25 @@ namespace TORVEVIK.UnityToolkit.Tests
         }
 
         /// <summary>
-        /// A manager with an English and a French locale, each with a "title" key.
+        /// A manager with an English and a French locale, each with a "title" and a "play" key.
         /// </summary>
         protected LocalizationManager AddLocalization(bool autoSetLang = true)
         {
             var manager = Add("localization").AddComponent<LocalizationManager>();
             manager.localesList = ScriptableObject.CreateInstance<LocalesList>();
-            manager.localesList.locales.Add(Locale(SystemLanguage.English, "EN", "Hello"));
-            manager.localesList.locales.Add(Locale(SystemLanguage.French, "FR", "Bonjour"));
+            manager.localesList.locales.Add(Locale(SystemLanguage.English, "EN", "Hello", "Play"));
+            manager.localesList.locales.Add(Locale(SystemLanguage.French, "FR", "Bonjour", "Jouer"));
             manager.autoSetLang = autoSetLang;
             return manager;
         }
 
-        static LocaleDef Locale(SystemLanguage language, string code, string title)
+        static LocaleDef Locale(SystemLanguage language, string code, string title, string play)
         {
             var locale = ScriptableObject.CreateInstance<LocaleDef>();
             locale.language = language;
             locale.languageCode = code;
             locale.keys.Add("title", title);
+            locale.keys.Add("play", play);
             return locale;
         }
     }
