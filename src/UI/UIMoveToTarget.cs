@@ -35,8 +35,6 @@ namespace TORVEVIK.UnityToolkit.UI
         void Start()
         {
             rectTransform = ComponentsUtils.GetRequiredComponent<RectTransform>(this);
-            if(autoStart)
-                StartMove();
         }
 
         public void StartMove()
@@ -95,9 +93,9 @@ namespace TORVEVIK.UnityToolkit.UI
 
         public void OnEnable()
         {
-            // OnEnable also starts a move, so with autoStart on, a first enable can run two moves
-            // at once.
-            StartCoroutine(MoveAnim());
+            // Each enable, the first one and each reuse from the pool, starts one move.
+            if(autoStart)
+                StartMove();
         }
 
         public void OnRelease()

@@ -7,7 +7,11 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : MonoBehaviour
     {
-        public virtual bool Raycast(Vector2 sp, Camera eventCamera) => gameObject.activeInHierarchy;
+        /// <summary>
+        /// Hit where the point falls in the unit quad that OnPopulateMesh draws: with no canvas,
+        /// points are not mapped from the screen.
+        /// </summary>
+        public virtual bool Raycast(Vector2 sp, Camera eventCamera) => sp.x >= 0 && sp.x <= 1 && sp.y >= 0 && sp.y <= 1;
 
         /// <summary>
         /// Draws the rect as a quad.

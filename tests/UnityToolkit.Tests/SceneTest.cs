@@ -30,25 +30,26 @@ namespace TORVEVIK.UnityToolkit.Tests
         }
 
         /// <summary>
-        /// A manager with an English and a French locale, each with a "title" and a "play" key.
+        /// A manager with an English and a French locale, each with a "title", a "play" and a "coins" key.
         /// </summary>
         protected LocalizationManager AddLocalization(bool autoSetLang = true)
         {
             var manager = Add("localization").AddComponent<LocalizationManager>();
             manager.localesList = ScriptableObject.CreateInstance<LocalesList>();
-            manager.localesList.locales.Add(Locale(SystemLanguage.English, "EN", "Hello", "Play"));
-            manager.localesList.locales.Add(Locale(SystemLanguage.French, "FR", "Bonjour", "Jouer"));
+            manager.localesList.locales.Add(Locale(SystemLanguage.English, "EN", "Hello", "Play", "{0} coins"));
+            manager.localesList.locales.Add(Locale(SystemLanguage.French, "FR", "Bonjour", "Jouer", "{0} pièces"));
             manager.autoSetLang = autoSetLang;
             return manager;
         }
 
-        static LocaleDef Locale(SystemLanguage language, string code, string title, string play)
+        static LocaleDef Locale(SystemLanguage language, string code, string title, string play, string coins)
         {
             var locale = ScriptableObject.CreateInstance<LocaleDef>();
             locale.language = language;
             locale.languageCode = code;
             locale.keys.Add("title", title);
             locale.keys.Add("play", play);
+            locale.keys.Add("coins", coins);
             return locale;
         }
     }
