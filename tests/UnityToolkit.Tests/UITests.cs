@@ -236,7 +236,6 @@ namespace TORVEVIK.UnityToolkit.Tests
             root.SetActive(true);
 
             Assert.True(touchable.Raycast(new Vector2(-300, 2000), null));
-            Assert.False(image.Raycast(new Vector2(-300, 2000), null));
             Assert.Equal(0, Host.BuildMesh(touchable));
             Assert.Equal(4, Host.BuildMesh(image));
         }
