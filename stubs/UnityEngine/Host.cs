@@ -3,7 +3,6 @@
 // setting what a scene file, the device and the user would.
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -68,10 +67,9 @@ namespace UnityEngine
         /// </summary>
         public static void Set(Object target, string field, object value)
         {
-            var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (var type = target.GetType(); ; type = type.BaseType)
             {
-                var info = type.GetField(field, flags);
+                var info = type.GetField(field, Object.DeclaredMembers);
                 if (info != null)
                 {
                     info.SetValue(target, value);

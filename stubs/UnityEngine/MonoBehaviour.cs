@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -36,10 +35,9 @@ namespace UnityEngine
 
         internal void Send(string message)
         {
-            var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (var type = GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
             {
-                var method = type.GetMethod(message, flags, null, Type.EmptyTypes, null);
+                var method = type.GetMethod(message, DeclaredMembers, null, Type.EmptyTypes, null);
                 if (method != null)
                 {
                     method.Invoke(this, null);

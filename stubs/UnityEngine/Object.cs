@@ -7,6 +7,12 @@ namespace UnityEngine
 {
     public class Object
     {
+        /// <summary>
+        /// Members of one type in a hierarchy, whatever their access: Unity finds messages and
+        /// serialized fields this way.
+        /// </summary>
+        internal const BindingFlags DeclaredMembers = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
         internal bool destroyed;
 
         public Object()
@@ -35,8 +41,7 @@ namespace UnityEngine
         {
             for (var type = target.GetType(); type != null; type = type.BaseType)
             {
-                var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-                foreach (var field in type.GetFields(flags))
+                foreach (var field in type.GetFields(DeclaredMembers))
                 {
                     var fieldType = field.FieldType;
                     if ((field.IsPublic || field.IsDefined(typeof(SerializeField)))
