@@ -84,8 +84,8 @@ namespace TORVEVIK.UnityToolkit.Localization
 
             foreach (var locale in localesList.locales)
             {
-                normal.active.textColor = locale == CurrentLocale ? Color.green : Color.white;
-                if (GUILayout.Button(locale.languageCode))
+                normal.normal.textColor = locale == CurrentLocale ? Color.green : Color.white;
+                if (GUILayout.Button(locale.languageCode, normal))
                 {
                     SetLanguage(locale.language);
                 }

@@ -24,8 +24,12 @@ namespace TORVEVIK.UnityToolkit.Localization
         void Start()
         {
             ApplyLocalization();
-            // The listener is never removed, so the manager keeps calling a destroyed instance.
             UniqueInstance<LocalizationManager>.Instance.OnLangChanged.AddListener(ApplyLocalization);
+        }
+
+        private void OnDestroy()
+        {
+            UniqueInstance<LocalizationManager>.Instance.OnLangChanged.RemoveListener(ApplyLocalization);
         }
 
         public void ChangeKey(string key)

@@ -15,6 +15,8 @@ namespace UnityEngine.Events
 
         public void AddListener(TAction call) => listeners.Add(call);
 
+        public void RemoveListener(TAction call) => listeners.Remove(call);
+
         protected TAction[] Listeners => listeners.ToArray();
     }
 

@@ -17,7 +17,7 @@ namespace UnityEngine
             Host.Drawn.Add(text);
         }
 
-        public static bool Button(string text)
+        public static bool Button(string text, GUIStyle style)
         {
             Host.Drawn.Add(text);
             if (text != Host.Click)
@@ -31,7 +31,7 @@ namespace UnityEngine
 
     public class GUIStyle
     {
-        public GUIStyleState active { get; } = new GUIStyleState();
+        public GUIStyleState normal { get; } = new GUIStyleState();
     }
 
     public class GUIStyleState
