@@ -24,12 +24,12 @@ namespace TORVEVIK.UnityToolkit.Localization
         void Start()
         {
             ApplyLocalization();
-            UniqueInstance<LocalizationManager>.Instance.OnLangChanged.AddListener(ApplyLocalization);
+            LocalizationManager.Instance.OnLangChanged.AddListener(ApplyLocalization);
         }
 
         private void OnDestroy()
         {
-            UniqueInstance<LocalizationManager>.Instance.OnLangChanged.RemoveListener(ApplyLocalization);
+            LocalizationManager.Instance.OnLangChanged.RemoveListener(ApplyLocalization);
         }
 
         public void ChangeKey(string key)
@@ -47,7 +47,7 @@ namespace TORVEVIK.UnityToolkit.Localization
             }
             else
             {
-                SetText(UniqueInstance<LocalizationManager>.Instance.Localize(key));
+                SetText(LocalizationManager.Instance.Localize(key));
             }
         }
 
