@@ -89,11 +89,11 @@ namespace TORVEVIK.UnityToolkit.UI
             if (Input.GetKeyUp(KeyCode.Escape))
             {
                 // OnBack may call Hide, which changes popupStack, so the loop walks a copy.
-                var tmp = new List<UIMenuBase>(popupStack);
+                var popupStackCopy = new List<UIMenuBase>(popupStack);
                 // Walks from the most recently shown menu down until one handles the back key.
-                for (int i = tmp.Count - 1; i >= 0; i--)
+                for (int i = popupStackCopy.Count - 1; i >= 0; i--)
                 {
-                    if(tmp[i].OnBack())
+                    if(popupStackCopy[i].OnBack())
                     {
                         break;
                     }
