@@ -45,7 +45,7 @@ namespace TORVEVIK.UnityToolkit.Localization
                 {
                     // Falls back to the first locale in the list.
                     CurrentLocale = localesList.locales[0];
-                    Debug.Log($"No specific locale found for language" + wantedLang + ". Using default : " + CurrentLocale.language);
+                    Debug.Log("No specific locale found for language" + wantedLang + ". Using default : " + CurrentLocale.language);
                 }
 
                 // Fired only when a locale was chosen; with an empty list listeners are not told.

@@ -83,7 +83,7 @@ namespace TORVEVIK.UnityToolkit.UI
                     var p = (dTime - delay) / incDuration;
                     // Mathf.Lerp works in float, so very large longs lose precision; e.g. from 0
                     // to 100 with p 0.25 shows 25.
-                    long t = (long)(Mathf.Lerp(lastTargetChangeValue, targetValue, p));
+                    long t = (long)Mathf.Lerp(lastTargetChangeValue, targetValue, p);
                     SetCurrentValue(t);
                 }
             }
